@@ -94,11 +94,10 @@ public class FireInvoker : MonoBehaviour
                 go.transform.position = point;
 
                 // Fades as effects spawn: with 20 effects, after 5 the alpha is 0.75.
+                spawned++;
                 sprite.color = new Color(1, 1, 1, 1 - ((float)spawned / (float) prefabCount));
                 
                 yield return new WaitForSeconds(prefabInterval);
-
-                spawned++;
             }
         }
 
