@@ -95,7 +95,7 @@ public class FireInvoker : MonoBehaviour
 
                 // Fades as effects spawn: with 20 effects, after 5 the alpha is 0.75.
                 spawned++;
-                sprite.color = new Color(1, 1, 1, 1 - ((float)spawned / (float) prefabCount));
+                sprite.color = new Color(1, 1, 1, 1 - ((float)spawned / prefabCount));
                 
                 yield return new WaitForSeconds(prefabInterval);
             }
